@@ -59,9 +59,15 @@ namespace OleManager2013_control
             var success = regsvc.RegisterAssembly(asm,
                 System.Runtime.InteropServices.AssemblyRegistrationFlags.SetCodeBase);
 
-            // Only throw_on_x86_error decides whether a failure throws.
             if (!success && throw_on_x86_error)
                 throw new InvalidOperationException("При регистрации произошла ошибка");
+
+            if (success && Environment.Is64BitOperatingSystem && !Environment.Is64BitProcess)
+            {
+                success = regasm64(asm.Location, "/codebase");
+                if (!success && throw_on_x64_error)
+                    throw new InvalidOperationException("При регистрации произошла ошибка");
+            }
 
             return success;
         }
@@ -77,6 +83,13 @@ namespace OleManager2013_control
 
             if (!success && throw_on_x86_error)
                 throw new InvalidOperationException("При разрегистрации произошла ошибка");
+
+            if (success && Environment.Is64BitOperatingSystem && !Environment.Is64BitProcess)
+            {
+                success = regasm64(asm.Location, "/unregister");
+                if (!success && throw_on_x64_error)
+                    throw new InvalidOperationException("При разрегистрации произошла ошибка");
+            }
 
             return success;
         }
